@@ -22,7 +22,13 @@ namespace ClienteWebFotos.rServWebFotos {
         
         /// <remarks/>
         public ServWebFotos() {
-            this.Url = "http://localhost/ServicioWebFotos/ServWebFotos.asmx";
+            string urlSetting = System.Configuration.ConfigurationManager.AppSettings["ClienteWebFotos.rServWebFotos.ServWebFotos"];
+            if ((urlSetting != null)) {
+                this.Url = urlSetting;
+            }
+            else {
+                this.Url = "http://localhost/ServicioWebFotos/ServWebFotos.asmx";
+            }
         }
         
         /// <remarks/>

@@ -1,0 +1,58 @@
+using System.Net;
+using Xunit;
+using static ServiciosWeb.Tests.Sitios;
+
+namespace ServiciosWeb.Tests;
+
+public class ServWebFotosTests
+{
+    static readonly byte[] Imagen = [137, 80, 78, 71, 0, 1, 2, 255];
+
+    [Fact]
+    public async Task AgregarFoto_GuardaFicheroYFila_YRechazaNombresFueraDeFotos()
+    {
+        try
+        {
+            var (estado, _) = await AgregarFoto("a.png", "A", "Ana", "d", Imagen);
+
+            Assert.Equal(HttpStatusCode.OK, estado);
+            Assert.Equal(Imagen, await Http.GetByteArrayAsync(Fotos + "fotos/a.png"));
+            Assert.Equal("A|Ana|d", await Sql(BdFotos,
+                "SELECT string_agg(nombre || '|' || autor || '|' || descripcion, ',') FROM album WHERE foto = 'fotos/a.png'"));
+
+            (estado, var respuesta) = await AgregarFoto("../x.png", "X", "Ana", "d", Imagen);
+
+            Assert.Equal(HttpStatusCode.InternalServerError, estado);
+            Assert.Contains("Fault", respuesta.Root!.Descendants().Select(e => e.Name.LocalName));
+            Assert.Equal(HttpStatusCode.NotFound, (await Http.GetAsync(Fotos + "x.png")).StatusCode);
+            Assert.Equal(0L, await FilasDeFoto("fotos/../x.png"));
+        }
+        finally
+        {
+            await EliminarFoto("fotos/a.png");
+        }
+    }
+
+    [Fact]
+    public async Task EliminarFoto_QuitaSoloEsaFilaYEseFichero()
+    {
+        try
+        {
+            await AgregarFoto("b1.png", "B1", "Ana", "d", Imagen);
+            await AgregarFoto("b2.png", "B2", "Ana", "d", Imagen);
+
+            var (estado, _) = await EliminarFoto("fotos/b1.png");
+
+            Assert.Equal(HttpStatusCode.OK, estado);
+            Assert.Equal(0L, await FilasDeFoto("fotos/b1.png"));
+            Assert.Equal(HttpStatusCode.NotFound, (await Http.GetAsync(Fotos + "fotos/b1.png")).StatusCode);
+            Assert.Equal(1L, await FilasDeFoto("fotos/b2.png"));
+            Assert.Equal(Imagen, await Http.GetByteArrayAsync(Fotos + "fotos/b2.png"));
+        }
+        finally
+        {
+            await EliminarFoto("fotos/b1.png");
+            await EliminarFoto("fotos/b2.png");
+        }
+    }
+}
