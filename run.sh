@@ -65,13 +65,12 @@ iniciar() {
     for app in $apps; do
         IFS=: read -r dir puerto pagina <<< "$app"
         for _ in $(seq 120); do
-            curl -sf -o /dev/null "http://localhost:$puerto/$pagina" && continue 2
+            curl -sf -o /dev/null "http://localhost:$puerto/$pagina" && echo "$dir: http://localhost:$puerto/$pagina" && continue 2
             sleep 1
         done
         echo "$dir does not answer at http://localhost:$puerto/$pagina; see $estado/$dir.log" >&2
         exit 1
     done
-    echo "Started: http://localhost:8081/Mostrar.aspx http://localhost:8082/ServWebFotos.asmx http://localhost:8083/ServWebNotas.asmx"
 }
 
 case "${1:-}" in

@@ -6,8 +6,6 @@ namespace ServiciosWeb.Tests;
 
 public class ClienteWebFotosTests
 {
-    static readonly byte[] Imagen = [137, 80, 78, 71, 9, 8, 7];
-
     static Task<HttpResponseMessage> Agregar(string nombre, string autor, string descripcion, string? fichero) =>
         PostBack("Agregar.aspx", [("ctNombre", nombre), ("ctAutor", autor), ("ctDescripcion", descripcion), ("btAgregar", "Agregar")],
             fichero, Imagen);

@@ -6,8 +6,6 @@ namespace ServiciosWeb.Tests;
 
 public class ServWebFotosTests
 {
-    static readonly byte[] Imagen = [137, 80, 78, 71, 0, 1, 2, 255];
-
     [Fact]
     public async Task AgregarFoto_GuardaFicheroYFila_YRechazaNombresFueraDeFotos()
     {

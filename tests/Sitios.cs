@@ -18,6 +18,9 @@ static class Sitios
     public const string BdFotos = "Host=localhost;Database=fotos;Username=fotos;Password=fotos";
     public const string BdNotas = "Host=localhost;Database=notas_alumnos;Username=notas_alumnos;Password=notas_alumnos";
 
+    // The bytes of every photo the tests upload.
+    public static readonly byte[] Imagen = [137, 80, 78, 71, 0, 1, 2, 255];
+
     public static readonly HttpClient Http = new(new HttpClientHandler { AllowAutoRedirect = false });
 
     static readonly XNamespace Soap11 = "http://schemas.xmlsoap.org/soap/envelope/";
