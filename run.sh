@@ -43,9 +43,14 @@ iniciar() {
         DEBIAN_FRONTEND=noninteractive apt-get install -y $faltan
     fi
 
-    local version
-    version=$(pg_lsclusters -h | awk '{ print $1; exit }')
-    pg_lsclusters -h | grep -q online || pg_ctlcluster "$version" main start
+    local version puerto_pg
+    read -r version _ puerto_pg _ < <(pg_lsclusters -h)
+    if ! pg_lsclusters -h | grep -q online; then
+        # the cluster is down, so a socket lock left by a server that was killed (a machine restored
+        # from a snapshot) is stale; PostgreSQL refuses to start while its pid belongs to another process
+        rm -f /var/run/postgresql/.s.PGSQL.$puerto_pg.lock
+        pg_ctlcluster "$version" main start
+    fi
     crear_bd fotos 002_ServicioWebFotos/src/App_Data/fotos.sql
     crear_bd notas_alumnos 003_ServicioWebNotas/src/App_Data/notas_alumnos.sql
 
