@@ -7,8 +7,7 @@ namespace ServiciosWeb.Tests;
 public class ClienteWebFotosTests
 {
     static Task<HttpResponseMessage> Agregar(string nombre, string autor, string descripcion, string? fichero) =>
-        PostBack("Agregar.aspx", [("ctNombre", nombre), ("ctAutor", autor), ("ctDescripcion", descripcion), ("btAgregar", "Agregar")],
-            fichero, Imagen);
+        PostBack("Agregar.aspx", [("ctNombre", nombre), ("ctAutor", autor), ("ctDescripcion", descripcion), ("btAgregar", "Agregar")], fichero);
 
     static void AssertRedirigeAMostrar(HttpResponseMessage respuesta)
     {

@@ -61,8 +61,9 @@ static class Sitios
     public static Task<object?> FilasDeFoto(string foto) =>
         Sql(BdFotos, "SELECT count(*) FROM album WHERE foto = $1", foto);
 
-    // GETs a WebForms page and posts it back with its hidden state, the given fields and, if any, a file for fuFichero.
-    public static async Task<HttpResponseMessage> PostBack(string pagina, (string, string)[] campos, string? fichero = null, byte[]? bytes = null)
+    // GETs a WebForms page and posts it back with its hidden state, the given fields and, if named, a file for fuFichero
+    // that holds Imagen.
+    public static async Task<HttpResponseMessage> PostBack(string pagina, (string, string)[] campos, string? fichero = null)
     {
         var html = await Http.GetStringAsync(Cliente + pagina);
         var formulario = new MultipartFormDataContent();
@@ -71,7 +72,7 @@ static class Sitios
         foreach (var (nombre, valor) in campos)
             formulario.Add(new StringContent(valor), nombre);
         if (fichero != null)
-            formulario.Add(new ByteArrayContent(bytes!), "fuFichero", fichero);
+            formulario.Add(new ByteArrayContent(Imagen), "fuFichero", fichero);
         return await Http.PostAsync(Cliente + pagina, formulario);
     }
 }
