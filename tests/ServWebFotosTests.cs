@@ -7,7 +7,7 @@ namespace ServiciosWeb.Tests;
 public class ServWebFotosTests
 {
     [Fact]
-    public async Task AgregarFoto_GuardaFicheroYFila_YRechazaNombresFueraDeFotos()
+    public async Task AgregarFoto_GuardaFicheroYFila_YRechazaNombresNoValidos()
     {
         try
         {
@@ -24,6 +24,18 @@ public class ServWebFotosTests
             Assert.Contains("Fault", respuesta.Root!.Descendants().Select(e => e.Name.LocalName));
             Assert.Equal(HttpStatusCode.NotFound, (await Http.GetAsync(Fotos + "x.png")).StatusCode);
             Assert.Equal(0L, await FilasDeFoto("fotos/../x.png"));
+
+            (estado, _) = await AgregarFoto("nota.aspx", "N", "Ana", "d", Imagen);
+
+            Assert.Equal(HttpStatusCode.InternalServerError, estado);
+            Assert.Equal(HttpStatusCode.NotFound, (await Http.GetAsync(Fotos + "fotos/nota.aspx")).StatusCode);
+            Assert.Equal(0L, await FilasDeFoto("fotos/nota.aspx"));
+
+            // "fotos/" and this name do not fit the 30 characters of album.foto
+            (estado, _) = await AgregarFoto("vacaciones_playa_2024_0001.png", "V", "Ana", "d", Imagen);
+
+            Assert.Equal(HttpStatusCode.InternalServerError, estado);
+            Assert.Equal(0L, await FilasDeFoto("fotos/vacaciones_playa_2024_00"));
         }
         finally
         {

@@ -14,6 +14,8 @@ namespace ServicioWebFotos
     public class ServWebFotos : System.Web.Services.WebService
     {
         private const String sCarpFotos = "fotos";
+        // Sólo se guardan imágenes: la carpeta fotos se sirve y cualquier otro tipo podría ejecutarse en el servidor
+        private static readonly String[] sExtImagenes = { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp" };
         private String sConexion;
         private NpgsqlConnection ConexionBdFotos;
         public ServWebFotos()
@@ -41,7 +43,7 @@ namespace ServicioWebFotos
                     DirSubida += Path.DirectorySeparatorChar.ToString();
                 }
                 String rutaFich = DirSubida + nomFich;
-                if (!EstaDentroDe(rutaFich, DirSubida))
+                if (!EstaDentroDe(rutaFich, DirSubida) || Array.IndexOf(sExtImagenes, Path.GetExtension(rutaFich).ToLowerInvariant()) < 0)
                 {
                     throw new ArgumentException("Nombre de fichero no válido", "nomFich");
                 }
@@ -59,7 +61,8 @@ namespace ServicioWebFotos
             String sQuery = "insert into album (foto, nombre, autor, descripcion) values (:foto,:nombre,:autor,:descripcion)";
             NpgsqlCommand comando = new NpgsqlCommand(sQuery, ConexionBdFotos);
 
-            comando.Parameters.Add(new NpgsqlParameter("foto", NpgsqlTypes.NpgsqlDbType.Varchar, 30));
+            // Sin tamaño: Npgsql recortaría un nombre largo y la fila no nombraría el fichero guardado
+            comando.Parameters.Add(new NpgsqlParameter("foto", NpgsqlTypes.NpgsqlDbType.Varchar));
             comando.Parameters["foto"].Value = sCarpFotos + Path.DirectorySeparatorChar.ToString() + nomFich;
 
             comando.Parameters.Add(new NpgsqlParameter("nombre", NpgsqlTypes.NpgsqlDbType.Varchar, 30));
@@ -71,9 +74,21 @@ namespace ServicioWebFotos
             comando.Parameters.Add(new NpgsqlParameter("descripcion", NpgsqlTypes.NpgsqlDbType.Varchar, 400));
             comando.Parameters["descripcion"].Value = descripcion;
 
-            comando.Connection.Open();
-            comando.ExecuteNonQuery();
-            comando.Connection.Close();
+            try
+            {
+                comando.Connection.Open();
+                comando.ExecuteNonQuery();
+            }
+            catch
+            {
+                //Sin fila en el álbum, el fichero ya guardado sobra
+                File.Delete(DirSubida + nomFich);
+                throw;
+            }
+            finally
+            {
+                comando.Connection.Close();
+            }
         }
 
         [WebMethod(Description = "Eliminar una foto de la BD fotos y eliminar la imagen de la carpeta fotos")]
@@ -87,12 +102,18 @@ namespace ServicioWebFotos
             comando.Parameters["foto"].Value = fotoSeleccionada;
 
             comando.Connection.Open();
-            comando.ExecuteNonQuery();
-            comando.Connection.Close();
+            try
+            {
+                comando.ExecuteNonQuery();
+            }
+            finally
+            {
+                comando.Connection.Close();
+            }
 
-            //Eliminar de la carpeta fotos dentro de la raíz la imagen seleccionada a eliminar
+            //Eliminar de la carpeta fotos dentro de la raíz de la aplicación la imagen seleccionada a eliminar
 
-            String ruta = Server.MapPath("/");
+            String ruta = Server.MapPath("~/");
             if (!ruta.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
                 ruta += Path.DirectorySeparatorChar.ToString();
