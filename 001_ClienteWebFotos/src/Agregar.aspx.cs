@@ -9,7 +9,7 @@ using ClienteWebFotos.rServWebFotos;
 
 namespace ClienteWebFotos
 {
-	// P䧩na que agrega las fotos a la tabla "tb_fotos"
+	// Página que agrega las fotos a la tabla "album"
 	public partial class Agregar : System.Web.UI.Page
 	{
 		protected void btAgregar_Click(object sender, System.EventArgs e)

@@ -9,7 +9,7 @@ using ClienteWebFotos.rServWebFotos;
 
 namespace ClienteWebFotos
 {
-	// P䧩na para eliminar una foto seleccionada de la tabla "tb_fotos"
+	// Página para eliminar una foto seleccionada de la tabla "album"
 	public partial class Eliminar : System.Web.UI.Page
 	{
 		protected void btEliminar_Click(object sender, EventArgs e)
@@ -19,7 +19,7 @@ namespace ClienteWebFotos
 			// The redirect runs only after the service returns. An exception from this call stops
 			// it.
 			wsFoto.EliminarFoto(lsNombres.SelectedValue);
-			// recargo p䧩na Mostrar
+			// recargo página Mostrar
 			Response.Redirect("Mostrar.aspx");
 		}
 	}
